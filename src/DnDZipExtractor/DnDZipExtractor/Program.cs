@@ -9,6 +9,9 @@ namespace ZipExtractor
     {
         private static void Main(string[] args)
         {
+            // shift_jisなどのコードページを使えるようにする
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+
             // ドラッグされたファイルのパスを取得
             string[] files = Environment.GetCommandLineArgs();
 
