@@ -5,28 +5,35 @@ using System.Text;
 using Ionic.Zip;
 using Xunit;
 
-public class ProgramTests
+namespace ZipExtractor
 {
-    [Fact]
-    public void ExtractsDroppedZipBesideIt()
+    public class ProgramTests
     {
-        Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
-        string dir = Directory.CreateTempSubdirectory().FullName;
-        string zipPath = Path.Combine(dir, "a.zip"), other = Path.Combine(dir, "b.txt");
-        File.WriteAllText(other, "old");
-        using (ZipFile zip = new ZipFile(Encoding.GetEncoding("shift_jis")))
+        [Fact]
+        public void ExtractsDroppedZipBesideIt()
         {
-            zip.AddEntry("日本語.txt", "内容");
-            zip.AddEntry("b.txt", "new");
-            zip.Save(zipPath);
+            // ファイル名をshift_jisで書いた圧縮ファイルを作る
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            string zipPath = Path.Combine(dir, "a.zip");
+            string other = Path.Combine(dir, "b.txt");
+            File.WriteAllText(other, "old");
+            using (ZipFile zip = new ZipFile(Encoding.GetEncoding("shift_jis")))
+            {
+                zip.AddEntry("日本語.txt", "内容");
+                zip.AddEntry("b.txt", "new");
+                zip.Save(zipPath);
+            }
+
+            // 展開するzipと、zipではない（既にある）ファイルを渡す
+            Process run = Process.Start(
+                "dotnet",
+                new[] { Path.Combine(AppContext.BaseDirectory, "DnDZipExtractor.dll"), zipPath, other });
+            run.WaitForExit();
+
+            Assert.Equal(0, run.ExitCode);
+            Assert.Equal("内容", File.ReadAllText(Path.Combine(dir, "日本語.txt")));
+            Assert.Equal("old", File.ReadAllText(other));
         }
-
-        // 展開するzipと、zipではない（既にある）ファイルを渡す
-        Process run = Process.Start("dotnet", new[] { Path.Combine(AppContext.BaseDirectory, "DnDZipExtractor.dll"), zipPath, other });
-        run.WaitForExit();
-
-        Assert.Equal(0, run.ExitCode);
-        Assert.Equal("内容", File.ReadAllText(Path.Combine(dir, "日本語.txt")));
-        Assert.Equal("old", File.ReadAllText(other));
     }
 }
