@@ -15,6 +15,7 @@ namespace ZipExtractor
             // ファイル名をshift_jisで書いた圧縮ファイルを作る
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             string dir = Directory.CreateTempSubdirectory().FullName;
+            string outside = dir + ".txt";
             string zipPath = Path.Combine(dir, "a.zip");
             string other = Path.Combine(dir, "b.txt");
             File.WriteAllText(other, "old");
@@ -22,6 +23,7 @@ namespace ZipExtractor
             {
                 zip.AddEntry("日本語.txt", "内容");
                 zip.AddEntry("b.txt", "new");
+                zip.AddEntry("a/../" + outside, "out");
                 zip.Save(zipPath);
             }
 
@@ -34,6 +36,7 @@ namespace ZipExtractor
             Assert.Equal(0, run.ExitCode);
             Assert.Equal("内容", File.ReadAllText(Path.Combine(dir, "日本語.txt")));
             Assert.Equal("old", File.ReadAllText(other));
+            Assert.False(File.Exists(outside));
         }
     }
 }

@@ -36,11 +36,18 @@ namespace ZipExtractor
                     Console.WriteLine("ファイル数：" + zip.Count);
 
                     // ファイルがあったフォルダに解凍
+                    string dir = Path.GetDirectoryName(Path.GetFullPath(path));
+
                     // 圧縮ファイル内のファイル数展開
                     for (int i = 0; i < zip.Count; i++)
                     {
+                        // フォルダの外を指す名前（..、絶対パス、DotNetZipでは//も）は展開しない
+                        string name = Path.GetRelativePath(dir, Path.Combine(dir, zip[i].FileName));
+                        if (name.Split(Path.DirectorySeparatorChar)[0] == ".." || Path.IsPathRooted(name) || zip[i].FileName.Replace('\\', '/').Contains("//"))
+                            continue;
+
                         zip[i].Extract(
-                            Path.GetDirectoryName(path),
+                            dir,
                             ExtractExistingFileAction.DoNotOverwrite);
 
                         Console.WriteLine(i + 1 + "/" + zip.Count + " Completed.");
