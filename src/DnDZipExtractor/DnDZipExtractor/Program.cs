@@ -37,7 +37,6 @@ namespace ZipExtractor
 
                     // ファイルがあったフォルダに解凍
                     string dir = Path.GetDirectoryName(Path.GetFullPath(path));
-
                     // 圧縮ファイル内のファイル数展開
                     for (int i = 0; i < zip.Count; i++)
                     {
