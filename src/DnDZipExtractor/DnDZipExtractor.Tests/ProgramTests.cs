@@ -17,8 +17,8 @@ namespace ZipExtractor
             string dir = Directory.CreateTempSubdirectory().FullName;
             string outside = dir + ".txt";
             string zipPath = Path.Combine(dir, "a.zip");
-            string other = Path.Combine(dir, "b.txt");
-            File.WriteAllText(other, "old");
+            string existing = Path.Combine(dir, "b.txt");
+            File.WriteAllText(existing, "old");
             using (ZipFile zip = new ZipFile(Encoding.GetEncoding("shift_jis")))
             {
                 zip.AddEntry("日本語.txt", "内容");
@@ -30,12 +30,12 @@ namespace ZipExtractor
             // 展開するzipと、zipではない（既にある）ファイルを渡す
             Process run = Process.Start(
                 "dotnet",
-                new[] { Path.Combine(AppContext.BaseDirectory, "DnDZipExtractor.dll"), zipPath, other });
+                new[] { Path.Combine(AppContext.BaseDirectory, "DnDZipExtractor.dll"), zipPath, existing });
             run.WaitForExit();
 
             Assert.Equal(0, run.ExitCode);
             Assert.Equal("内容", File.ReadAllText(Path.Combine(dir, "日本語.txt")));
-            Assert.Equal("old", File.ReadAllText(other));
+            Assert.Equal("old", File.ReadAllText(existing));
             Assert.False(File.Exists(outside));
         }
     }
